@@ -42,7 +42,6 @@ namespace UnityEngine
             routines.Clear();
             PlayerPrefs.DeleteAll();
             scenes = buildOrder;
-            active = -1;
             Quit = false;
             Time.time = 0;
             Time.timeScale = 1;
@@ -62,7 +61,7 @@ namespace UnityEngine
                 script.started = true;
                 script.Send("Start");
             }
-            foreach (MonoBehaviour script in scripts.Where(s => s.enabled && s.gameObject.activeSelf && !s.gameObject.destroyed))
+            foreach (MonoBehaviour script in scripts.Where(s => s.enabled && s.gameObject.activeSelf))
                 script.Send("Update");
             foreach (Routine routine in routines.Where(r => r.frame < frame && Time.time >= r.at).ToList())
             {
