@@ -76,7 +76,8 @@ namespace UnityEngine
             }
             if (pending >= 0)
                 LoadPending();
-            Input.tap = Input.escape = false;
+            Input.touches_ = new Touch[0];
+            Input.escape = false;
         }
 
         public static void Run(float seconds)
@@ -85,12 +86,15 @@ namespace UnityEngine
                 Frame();
         }
 
-        // a tap at a screen point: the mouse button goes down and up in one frame
+        // a finger tap at a screen point: the touch begins in one frame and ends in the next
         public static void Tap(Vector3 screenPoint)
         {
             Input.mousePosition = screenPoint;
-            Input.tap = true;
-            Frame();
+            foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+            {
+                Input.touches_ = new[] { new Touch { phase = phase, position = new Vector2 { x = screenPoint.x, y = screenPoint.y } } };
+                Frame();
+            }
         }
 
         // Escape held for one frame

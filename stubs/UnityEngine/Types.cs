@@ -17,7 +17,7 @@ namespace UnityEngine
 
     public enum KeyCode { Escape }
 
-    public enum TouchPhase { Ended }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
@@ -25,18 +25,20 @@ namespace UnityEngine
         public Vector2 position;
     }
 
-    // the host gives one frame a tap (mouse button down and up) or Escape held; no touches
+    // the host gives a finger tap over two frames (touch began, touch ended), with the mouse button
+    // simulated from it (down, then up), or Escape held for one frame
     public static class Input
     {
-        internal static bool tap, escape;
+        internal static Touch[] touches_ = new Touch[0];
+        internal static bool escape;
 
-        public static Touch[] touches => new Touch[0];
+        public static Touch[] touches => touches_;
 
         public static Vector3 mousePosition { get; internal set; }
 
-        public static bool GetMouseButtonDown(int button) => tap && button == 0;
+        public static bool GetMouseButtonDown(int button) => button == 0 && touches_.Length > 0 && touches_[0].phase == TouchPhase.Began;
 
-        public static bool GetMouseButtonUp(int button) => tap && button == 0;
+        public static bool GetMouseButtonUp(int button) => button == 0 && touches_.Length > 0 && touches_[0].phase == TouchPhase.Ended;
 
         public static bool GetKey(KeyCode key) => escape && key == KeyCode.Escape;
     }

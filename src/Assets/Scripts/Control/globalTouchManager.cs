@@ -45,7 +45,7 @@ public class globalTouchManager : MonoBehaviour
         {
             ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
         }
-        else if (Input.GetMouseButtonDown(0) && tapEnabled == true)
+        else if (Input.GetMouseButtonUp(0) && tapEnabled == true)
         {
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
