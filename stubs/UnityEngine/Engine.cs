@@ -76,7 +76,7 @@ namespace UnityEngine
             }
             if (pending >= 0)
                 LoadPending();
-            Input.touches_ = new Touch[0];
+            Input.touches = new Touch[0];
             Input.escape = false;
         }
 
@@ -92,7 +92,7 @@ namespace UnityEngine
             Input.mousePosition = screenPoint;
             foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
             {
-                Input.touches_ = new[] { new Touch { phase = phase, position = new Vector2 { x = screenPoint.x, y = screenPoint.y } } };
+                Input.touches = new[] { new Touch { phase = phase, position = new Vector2 { x = screenPoint.x, y = screenPoint.y } } };
                 Frame();
             }
         }

@@ -25,20 +25,17 @@ namespace UnityEngine
         public Vector2 position;
     }
 
-    // the host gives a finger tap over two frames (touch began, touch ended), with the mouse button
-    // simulated from it (down, then up), or Escape held for one frame
+    // the host gives a finger tap over two frames (touch began, touch ended), with the mouse button's
+    // release simulated from its end, or Escape held for one frame
     public static class Input
     {
-        internal static Touch[] touches_ = new Touch[0];
         internal static bool escape;
 
-        public static Touch[] touches => touches_;
+        public static Touch[] touches { get; internal set; } = new Touch[0];
 
         public static Vector3 mousePosition { get; internal set; }
 
-        public static bool GetMouseButtonDown(int button) => button == 0 && touches_.Length > 0 && touches_[0].phase == TouchPhase.Began;
-
-        public static bool GetMouseButtonUp(int button) => button == 0 && touches_.Length > 0 && touches_[0].phase == TouchPhase.Ended;
+        public static bool GetMouseButtonUp(int button) => button == 0 && touches.Length > 0 && touches[0].phase == TouchPhase.Ended;
 
         public static bool GetKey(KeyCode key) => escape && key == KeyCode.Escape;
     }
