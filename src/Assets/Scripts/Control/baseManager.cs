@@ -28,7 +28,7 @@ public class baseManager : MonoBehaviour
         {
             canCreateTroops = false;
             int _units = getTotalSelectedUnits();
-            GameObject _troop = Instantiate(troopPrefab, transform.position, transform.rotation) as GameObject;
+            GameObject _troop = Instantiate(troopPrefab, transform.position, transform.rotation);
             troopMover _mover = _troop.GetComponent<troopMover>();
             _mover.troopAlliance = (troopMover.troopSide)baseAlliance;
             _mover.troopAppliance = (troopMover.troopType)baseAppliance;

@@ -10,7 +10,7 @@ public class musicPlayerAlwaysAlive : MonoBehaviour
         if (!initFirstInstance)
         {
             initFirstInstance = true;
-            GameObject _musicPlayerObject = Instantiate(musicPlayerObject, transform.position, transform.rotation) as GameObject;
+            GameObject _musicPlayerObject = Instantiate(musicPlayerObject, transform.position, transform.rotation);
             _musicPlayerObject.name = "musicPlayerStatic";
             DontDestroyOnLoad(_musicPlayerObject);
         }
